@@ -1,0 +1,15 @@
+using UnityEngine;
+
+
+ 
+
+/// <summary>
+/// NULL is the only member, so it is also the default value.
+/// </summary>
+public enum InterstitialNetwork
+
+{
+
+    NULL
+
+}
