@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// The menu scene: the GDPR popup, and MainGameScript pointing at it; both are started.
+/// </summary>
+public class Menu
+{
+    public readonly GameObject popup = Scene.Make("GDPR popup");
+    public readonly GDPRPopup gdpr;
+
+    public Menu()
+    {
+        gdpr = popup.AddComponent<GDPRPopup>();
+        GameObject main = Scene.Make("main");
+        Scene.Set(main.AddComponent<MainGameScript>(), "GDPRPopup", popup);
+        popup.SendMessage("Start");
+        main.SendMessage("Start");
+    }
+}

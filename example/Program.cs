@@ -1,0 +1,161 @@
+using System;
+using MobileAds;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityStandardAssets.CrossPlatformInput;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Starts the menu and one level, plays every job of the game in order and prints what it did.
+/// </summary>
+public static class Program
+{
+    public static void Main()
+    {
+        Menu menu = new Menu();
+        Print(1, "first start: popup shown " + menu.popup.activeSelf + ", ads started " + (AdNetwork.last != null));
+        menu.gdpr.yesbutton();
+        Print(2, "yes: ads started with " + AdNetwork.last.consent + ", popup shown " + menu.popup.activeSelf);
+        menu.gdpr.nobutton();
+        Print(3, "no: ads started with " + AdNetwork.last.consent + ", popup shown " + menu.popup.activeSelf);
+        menu = new Menu();
+        Print(4, "later start: popup shown " + menu.popup.activeSelf + ", ads started with " + AdNetwork.last.consent);
+        menu.gdpr.privatepolicy();
+        Print(5, "privacy policy: opened " + Application.openedURL);
+
+        Level level = new Level();
+        CrossPlatformInputManager.SetAxis("Horizontal", -1f);
+        level.Frames(2);
+        string running = "velocity " + Show(level.body.velocity) + ", scale x " + level.hero.transform.localScale.x + ", run " + level.anime.GetBool("run") + ", sounds " + AudioSource.played.Count;
+        CrossPlatformInputManager.SetAxis("Horizontal", 0f);
+        level.Frames(2);
+        Print(6, "run left: " + running + "; axis 0: run " + level.anime.GetBool("run"));
+
+        CrossPlatformInputManager.SetButtonDown("Jump");
+        level.Frames(1);
+        string jumping = "velocity " + Show(level.body.velocity) + ", jump " + level.anime.GetBool("jump");
+        CrossPlatformInputManager.SetButtonUp("Jump");
+        level.Frames(1);
+        Print(7, "jump: " + jumping + "; button up: jump " + level.anime.GetBool("jump"));
+        level.body.velocity = new Vector2(0f, 0f);
+
+        level.Frames(50);
+        Press(level, "Fire1");
+        string throwing = "throwkunai " + level.anime.GetBool("throwkunai");
+        level.player.shooting();
+        GameObject kunai = Object.made[Object.made.Count - 1];
+        Print(8, "kunai: " + throwing + ", " + kunai.name + " at " + Show(kunai.transform.position) + " flying " + Show(kunai.GetComponent<Rigidbody2D>().velocity) + ", removed after " + Object.destroyed[kunai] + " s");
+
+        level.Frames(50);
+        Press(level, "Fire2");
+        string casting = "lightning " + level.anime.GetBool("lightning") + ", scale x " + level.hero.transform.localScale.x;
+        level.player.lightning();
+        GameObject light = Object.made[Object.made.Count - 1];
+        Print(9, "lightning: " + casting + ", " + light.name + " at " + Show(light.transform.position) + ", removed after " + Object.destroyed[light] + " s");
+
+        Print(10, "HUD: " + Hud(level));
+
+        GameObject coin = level.Touch("goldcoin");
+        level.Touch("dragon");
+        level.Touch("maskdragon");
+        level.Frames(1);
+        Print(11, "pickups: " + Hud(level) + ", coin removed " + Object.destroyed.ContainsKey(coin) + ", last sound " + AudioSource.played[AudioSource.played.Count - 1].name);
+
+        level.Touch("gate");
+        string warned = "warning shown " + level.player.warningImage.enabled;
+        level.player.warning();
+        warned += ", after warning() " + level.player.warningImage.enabled;
+        for (int i = 0; i < 8; i++)
+        {
+            level.Touch("maskdragon");
+        }
+        level.Frames(1);
+        level.Touch("gate");
+        Print(12, "gate: " + warned + "; with " + Hud(level) + " gate open " + level.gate.GetComponent<Animator>().GetBool("gate") + ", scene " + SceneManager.loadedScene);
+
+        level.Touch("fire");
+        level.Frames(1);
+        string hurt = "fire: health " + level.player.im.fillAmount;
+        level.Touch("bomb");
+        level.Frames(1);
+        Print(13, "damage: " + hurt + "; bomb: health " + level.player.im.fillAmount + ", explosion removed after " + Object.destroyed[Object.made[Object.made.Count - 1]] + " s");
+
+        level.Frames(155);
+        string dying = "dead " + level.anime.GetBool("dead") + ", velocity " + Show(level.body.velocity) + ", sprite at 3 s " + level.hero.GetComponent<SpriteRenderer>().enabled;
+        level.Frames(100);
+        dying += "; at 5 s: " + Hud(level) + ", at " + Show(level.hero.transform.position);
+        level.Touch("beast");
+        level.Frames(501);
+        Print(14, "death: " + dying + "; beast: game over " + level.player.gameover.enabled + ", scene after 10 s " + SceneManager.loadedScene);
+
+        string[] zones = { "point_zombi", "point_zombi_2", "point1_zombi", "point1_zombi_2", "p_z_egypt", "p_z_egypt_2", "ariabeast", "room", "room2", "nest" };
+        GameObject[] entered = Array.ConvertAll(zones, level.Touch);
+        string flags = Flags();
+        foreach (GameObject zone in entered)
+        {
+            Scene.Exit(level.hero, zone);
+        }
+        Print(15, "zones entered: " + flags + "; left: " + Flags());
+
+        GameObject ads = level.Touch("ads");
+        Print(16, "ads: interstitials shown " + AdNetwork.last.interstitialsShown + ", pickup removed " + Object.destroyed.ContainsKey(ads));
+
+        Scene.Enter(level.zombi_2.gameObject, Scene.Make("light", "light"));
+        level.Touch("point_zombi");
+        level.Frames(1);
+        string chasing = "zombi at " + Show(level.zombi.transform.position) + " scale x " + level.zombi.transform.localScale.x + " walk " + level.zombi.GetComponent<Animator>().GetBool("walk");
+        Hit(level, level.zombi.gameObject, 6);
+        Print(17, chasing + "; asleep zombi_2 hit by light: bar " + level.zombi_2.green.fillAmount + "; 6 kunai: zombi bar " + level.zombi.green.fillAmount + ", dead " + level.zombi.GetComponent<Animator>().GetBool("dead") + ", removed after " + Object.destroyed[level.zombi.gameObject] + " s");
+
+        Hit(level, level.zombi2.gameObject, 1);
+        string asleep = "asleep zombi2 hit: bar " + level.zombi2.green.fillAmount;
+        level.Touch("point1_zombi");
+        Hit(level, level.zombi2.gameObject, 1);
+        Print(18, asleep + "; awake: bar " + level.zombi2.green.fillAmount + ", walk " + level.zombi2.GetComponent<Animator>().GetBool("walk"));
+
+        level.Touch("p_z_egypt");
+        level.Frames(1);
+        Animator egypt = level.zombi_egypt.GetComponent<Animator>();
+        string attacking = "zombi_egypt at " + Show(level.zombi_egypt.transform.position) + " attack1 " + egypt.GetBool("attack1") + " attack2 " + egypt.GetBool("attack2");
+        level.Frames(90);
+        Print(19, attacking + "; beside the hero at " + Show(level.zombi_egypt.transform.position) + ": attack2 " + egypt.GetBool("attack2"));
+    }
+
+    private static void Press(Level level, string button)
+    {
+        CrossPlatformInputManager.SetButtonDown(button);
+        level.Frames(1);
+        CrossPlatformInputManager.SetButtonUp(button);
+    }
+
+    private static void Hit(Level level, GameObject enemy, int kunais)
+    {
+        for (int i = 0; i < kunais; i++)
+        {
+            Scene.Enter(enemy, Scene.Make("kunai", "kunai"));
+        }
+        level.Frames(1);
+    }
+
+    private static string Flags()
+    {
+        bool[] flags = { player_move.firstzombi, player_move.firstzombi_2, player_move.girlzombi, player_move.girlzombi_2, player_move.wakeegypt, player_move.wakeegypt_2, player_move.wakeup, player_move.labo, player_move.labo2, player_move.eagle };
+        return string.Join(" ", flags);
+    }
+
+    private static string Hud(Level level)
+    {
+        player_move p = level.player;
+        return "lives " + p.round.text + ", coins " + p.coin.text + ", dragon " + p.tdragon.text + ", maskdragon " + p.tmaskdragon.text + ", health " + p.im.fillAmount;
+    }
+
+    private static string Show(Vector3 v)
+    {
+        return "(" + v.x + ", " + v.y + ")";
+    }
+
+    private static void Print(int job, string line)
+    {
+        Console.WriteLine(job + ". " + line);
+    }
+}

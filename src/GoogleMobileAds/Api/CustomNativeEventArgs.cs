@@ -1,0 +1,8 @@
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    public class CustomNativeEventArgs : EventArgs
+    {
+    }
+}
