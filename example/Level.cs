@@ -52,8 +52,8 @@ public class Level
         zombi_2 = Enemy<zombi_2>(25f);
         zombi2 = Enemy<zombi2>(30f);
         zombi2_2 = Enemy<zombi2_2>(35f);
-        zombi_egypt = Enemy<zombi_egypt>(-5f);
-        zombi_egypt_2 = Enemy<zombi_egypt_2>(-15f);
+        zombi_egypt = Enemy<zombi_egypt>(5f);
+        zombi_egypt_2 = Enemy<zombi_egypt_2>(-5f);
         scripted.Insert(0, hero);
         foreach (GameObject obj in scripted)
         {

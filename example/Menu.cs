@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The menu scene: the GDPR popup, and MainGameScript pointing at it; both are started.
+/// The menu scene: the GDPR popup, inactive until shown, and MainGameScript pointing at it, started.
 /// </summary>
 public class Menu
 {
@@ -13,7 +13,7 @@ public class Menu
         gdpr = popup.AddComponent<GDPRPopup>();
         GameObject main = Scene.Make("main");
         Scene.Set(main.AddComponent<MainGameScript>(), "GDPRPopup", popup);
-        popup.SendMessage("Start");
+        popup.SetActive(false);
         main.SendMessage("Start");
     }
 }

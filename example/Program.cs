@@ -117,7 +117,7 @@ public static class Program
         level.Frames(1);
         Animator egypt = level.zombi_egypt.GetComponent<Animator>();
         string attacking = "zombi_egypt at " + Show(level.zombi_egypt.transform.position) + " attack1 " + egypt.GetBool("attack1") + " attack2 " + egypt.GetBool("attack2");
-        level.Frames(90);
+        level.Frames(300);
         Print(19, attacking + "; beside the hero at " + Show(level.zombi_egypt.transform.position) + ": attack2 " + egypt.GetBool("attack2"));
     }
 
