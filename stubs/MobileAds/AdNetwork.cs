@@ -9,7 +9,7 @@ namespace MobileAds
         public static AdNetwork last;
 
         public GDPRConsent consent;
-        public bool initialized;
+        private bool initialized;
         public int interstitialsShown;
 
         public AdNetwork()
