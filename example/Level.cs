@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityStandardAssets.CrossPlatformInput;
 
 /// <summary>
 /// One level: the hero with every field player_move reads, and one enemy of each class, all started.
@@ -89,6 +90,27 @@ public class Level
         GameObject other = Scene.Make(tag, tag);
         Scene.Enter(hero, other);
         return other;
+    }
+
+    /// <summary>
+    /// An on-screen button is pressed for one frame.
+    /// </summary>
+    public void Press(string button)
+    {
+        CrossPlatformInputManager.SetButtonDown(button);
+        Frames(1);
+        CrossPlatformInputManager.SetButtonUp(button);
+    }
+
+    /// <summary>
+    /// A new projectile with this tag hits the enemy, and a frame runs; the projectile is returned.
+    /// </summary>
+    public GameObject Hit(GameObject enemy, string tag)
+    {
+        GameObject projectile = Scene.Make(tag, tag);
+        Scene.Enter(enemy, projectile);
+        Frames(1);
+        return projectile;
     }
 
     private T Enemy<T>(float x) where T : MonoBehaviour, new()

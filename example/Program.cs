@@ -40,14 +40,14 @@ public static class Program
         level.body.velocity = new Vector2(0f, 0f);
 
         level.Frames(50);
-        Press(level, "Fire1");
+        level.Press("Fire1");
         string throwing = "throwkunai " + level.anime.GetBool("throwkunai");
         level.player.shooting();
         GameObject kunai = Object.made[Object.made.Count - 1];
         Print(8, "kunai: " + throwing + ", " + kunai.name + " at " + Show(kunai.transform.position) + " flying " + Show(kunai.GetComponent<Rigidbody2D>().velocity) + ", removed after " + Object.destroyed[kunai] + " s");
 
         level.Frames(50);
-        Press(level, "Fire2");
+        level.Press("Fire2");
         string casting = "lightning " + level.anime.GetBool("lightning") + ", scale x " + level.hero.transform.localScale.x;
         level.player.lightning();
         GameObject light = Object.made[Object.made.Count - 1];
@@ -104,13 +104,16 @@ public static class Program
         level.Touch("point_zombi");
         level.Frames(1);
         string chasing = "zombi at " + Show(level.zombi.transform.position) + " scale x " + level.zombi.transform.localScale.x + " walk " + level.zombi.GetComponent<Animator>().GetBool("walk");
-        Hit(level, level.zombi.gameObject, 6);
+        for (int i = 0; i < 6; i++)
+        {
+            level.Hit(level.zombi.gameObject, "kunai");
+        }
         Print(17, chasing + "; asleep zombi_2 hit by light: bar " + level.zombi_2.green.fillAmount + "; 6 kunai: zombi bar " + level.zombi.green.fillAmount + ", dead " + level.zombi.GetComponent<Animator>().GetBool("dead") + ", removed after " + Object.destroyed[level.zombi.gameObject] + " s");
 
-        Hit(level, level.zombi2.gameObject, 1);
+        level.Hit(level.zombi2.gameObject, "kunai");
         string asleep = "asleep zombi2 hit: bar " + level.zombi2.green.fillAmount;
         level.Touch("point1_zombi");
-        Hit(level, level.zombi2.gameObject, 1);
+        level.Hit(level.zombi2.gameObject, "kunai");
         Print(18, asleep + "; awake: bar " + level.zombi2.green.fillAmount + ", walk " + level.zombi2.GetComponent<Animator>().GetBool("walk"));
 
         level.Touch("p_z_egypt");
@@ -119,22 +122,6 @@ public static class Program
         string attacking = "zombi_egypt at " + Show(level.zombi_egypt.transform.position) + " attack1 " + egypt.GetBool("attack1") + " attack2 " + egypt.GetBool("attack2");
         level.Frames(300);
         Print(19, attacking + "; beside the hero at " + Show(level.zombi_egypt.transform.position) + ": attack2 " + egypt.GetBool("attack2"));
-    }
-
-    private static void Press(Level level, string button)
-    {
-        CrossPlatformInputManager.SetButtonDown(button);
-        level.Frames(1);
-        CrossPlatformInputManager.SetButtonUp(button);
-    }
-
-    private static void Hit(Level level, GameObject enemy, int kunais)
-    {
-        for (int i = 0; i < kunais; i++)
-        {
-            Scene.Enter(enemy, Scene.Make("kunai", "kunai"));
-        }
-        level.Frames(1);
     }
 
     private static string Flags()

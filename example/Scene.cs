@@ -9,11 +9,11 @@ public static class Scene
 {
     public const float step = 0.02f;
 
-    public static GameObject Make(string name, string tag = "Untagged", float x = 0f, float y = 0f)
+    public static GameObject Make(string name, string tag = "Untagged", float x = 0f)
     {
         GameObject obj = new GameObject(name);
         obj.tag = tag;
-        obj.transform.position = new Vector3(x, y, 0);
+        obj.transform.position = new Vector3(x, 0, 0);
         obj.AddComponent<Collider2D>();
         return obj;
     }

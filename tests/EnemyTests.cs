@@ -109,10 +109,7 @@ public class EnemyTests : GameTest
 
     private GameObject Hit(MonoBehaviour zombi, string tag)
     {
-        GameObject projectile = Scene.Make(tag, tag);
-        Scene.Enter(zombi.gameObject, projectile);
-        level.Frames(1);
-        return projectile;
+        return level.Hit(zombi.gameObject, tag);
     }
 
     private static Image Green(MonoBehaviour zombi)

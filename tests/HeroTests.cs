@@ -55,7 +55,7 @@ public class HeroTests : GameTest
         level.Frames(51);
         CrossPlatformInputManager.SetAxis("Horizontal", -1f);
         level.Frames(2);
-        Press("Fire1");
+        level.Press("Fire1");
         Assert.True(level.anime.GetBool("throwkunai"));
 
         level.player.shooting();
@@ -80,7 +80,7 @@ public class HeroTests : GameTest
     {
         level.hero.transform.localScale = new Vector3(-0.3170931f, 0.4506552f, 1f);
         level.Frames(101);
-        Press("Fire2");
+        level.Press("Fire2");
         Assert.True(level.anime.GetBool("lightning"));
         Assert.Equal(0.3170931f, level.hero.transform.localScale.x);
 
@@ -267,13 +267,6 @@ public class HeroTests : GameTest
 
         Assert.Equal(1, AdNetwork.last.interstitialsShown);
         Assert.True(Object.destroyed.ContainsKey(ads));
-    }
-
-    private void Press(string button)
-    {
-        CrossPlatformInputManager.SetButtonDown(button);
-        level.Frames(1);
-        CrossPlatformInputManager.SetButtonUp(button);
     }
 
     private static bool Flag(string name)
