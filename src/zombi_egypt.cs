@@ -1,8 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
-/// Enemy that, while player_move.wakeegypt is true, closes to one unit beside the player and then
-/// switches to its second attack.
+/// Enemy that, while player_move.wakeegypt is true and it has health left, closes to one unit beside
+/// the player and then switches to its second attack.
 /// </summary>
 public class zombi_egypt : MonoBehaviour
 {
@@ -27,7 +27,7 @@ public class zombi_egypt : MonoBehaviour
     // Update is called once per frame
     void Update()
     {   
-         if(player_move.wakeegypt == true){
+         if(player_move.wakeegypt == true && healt > 0){
              AudioSource.PlayClipAtPoint(sound, transform.position);
             anime.SetBool("attack1", true);
         if(transform.position.x > player.position.x) //dihdapan masuk sini//

@@ -100,6 +100,12 @@ public class EnemyTests : GameTest
         }
         Assert.True(anime.GetBool("dead"));
         Assert.Equal(5f, Object.destroyed[zombi.gameObject]);
+        level.hero.transform.position = new Vector3(-3f * side, 0f, 0f);
+        AudioSource.played.Clear();
+        level.Frames(1);
+        Assert.Equal(side, zombi.transform.position.x);
+        Assert.False(anime.GetBool("attack1") || anime.GetBool("attack2"));
+        Assert.Empty(AudioSource.played);
     }
 
     private MonoBehaviour Enemy(string name)
