@@ -91,8 +91,8 @@ public class player_move : MonoBehaviour
         coin.text = cpm.ToString();
         tdragon.text = dragon.ToString();
         tmaskdragon.text = maskdragon.ToString();
-        // The float casts avoid integer division. For example, 7/10 gives 0.7 instead of 0.
-        im.fillAmount = (float)healt / (float)maxhealt;
+        // The float cast avoids integer division. For example, 7/10 gives 0.7 instead of 0.
+        im.fillAmount = (float)healt / maxhealt;
         // Starts facing right, so blades fly right before any input.
         loc = 1;
         gameover.enabled = false;
@@ -214,7 +214,7 @@ public class player_move : MonoBehaviour
         }
 
 
-        im.fillAmount = (float)healt / (float)maxhealt;
+        im.fillAmount = (float)healt / maxhealt;
        
         // The gate opens at 1 or more dragon and 9 or more maskdragon. The counts never drop, so
         // nextlevel stays true once set.

@@ -32,7 +32,7 @@ public class zombi : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        green.fillAmount = (float)healt / (float)maxhealt;
+        green.fillAmount = (float)healt / maxhealt;
 
         if(healt <= 0)
         {

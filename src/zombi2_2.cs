@@ -32,7 +32,7 @@ public class zombi2_2 : MonoBehaviour
     {
         // Cast before dividing; with ints, 4 / 6 would give 0, while as floats it fills 0.667 of
         // the bar.
-        green.fillAmount = (float)healt / (float)maxhealt;
+        green.fillAmount = (float)healt / maxhealt;
 
         if (healt <= 0) {
             dead = true;

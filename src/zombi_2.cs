@@ -30,7 +30,7 @@ public class zombi_2 : MonoBehaviour
     void Update()
     {
         // Cast before dividing; with ints, 4 / 6 would give 0, while as floats it fills 0.667.
-        green.fillAmount = (float)healt / (float)maxhealt;
+        green.fillAmount = (float)healt / maxhealt;
 
         if (healt <= 0) {
             dead = true;

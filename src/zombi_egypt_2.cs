@@ -59,7 +59,7 @@ public class zombi_egypt_2 : MonoBehaviour
             anime.SetBool("attack2", false);
      }
         // Cast before dividing; with ints, 4 / 6 would give 0, while as floats it fills 0.667.
-        green.fillAmount = (float)healt / (float)maxhealt;
+        green.fillAmount = (float)healt / maxhealt;
 
         if (healt <= 0) {
             anime.SetBool("dead",true);
