@@ -151,7 +151,7 @@ public class player_move : MonoBehaviour
                 // Health is refilled even on the last life, so the block above stops running and
                 // the game-over block below takes over. Resetting deadtime gives that block a
                 // fresh 10 seconds before "lose" loads.
-                healt = 10;
+                healt = maxhealt;
                 if (maxround > 0)
                 {
                     anime.SetBool("dead", false);
