@@ -6,22 +6,22 @@ using UnityStandardAssets.CrossPlatformInput;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// Starts the menu and one level, plays every job of the game in order and prints what it did.
+/// Starts the menu and one level, plays through both in order and prints what the game did.
 /// </summary>
 public static class Program
 {
     public static void Main()
     {
         Menu menu = new Menu();
-        Print(1, "first start: popup shown " + menu.popup.activeSelf + ", ads started " + (AdNetwork.last != null));
+        Console.WriteLine("first start: popup shown " + menu.popup.activeSelf + ", ads started " + (AdNetwork.last != null));
         menu.gdpr.yesbutton();
-        Print(2, "yes: ads started with " + AdNetwork.last.consent + ", popup shown " + menu.popup.activeSelf);
+        Console.WriteLine("yes: ads started with " + AdNetwork.last.consent + ", popup shown " + menu.popup.activeSelf);
         menu.gdpr.nobutton();
-        Print(3, "no: ads started with " + AdNetwork.last.consent + ", popup shown " + menu.popup.activeSelf);
+        Console.WriteLine("no: ads started with " + AdNetwork.last.consent + ", popup shown " + menu.popup.activeSelf);
         menu = new Menu();
-        Print(4, "later start: popup shown " + menu.popup.activeSelf + ", ads started with " + AdNetwork.last.consent);
+        Console.WriteLine("later start: popup shown " + menu.popup.activeSelf + ", ads started with " + AdNetwork.last.consent);
         menu.gdpr.privatepolicy();
-        Print(5, "privacy policy: opened " + Application.openedURL);
+        Console.WriteLine("privacy policy: opened " + Application.openedURL);
 
         Level level = new Level();
         CrossPlatformInputManager.SetAxis("Horizontal", -1f);
@@ -29,14 +29,14 @@ public static class Program
         string running = "velocity " + Show(level.body.velocity) + ", scale x " + level.hero.transform.localScale.x + ", run " + level.anime.GetBool("run") + ", sounds " + AudioSource.played.Count;
         CrossPlatformInputManager.SetAxis("Horizontal", 0f);
         level.Frames(2);
-        Print(6, "run left: " + running + "; axis 0: run " + level.anime.GetBool("run"));
+        Console.WriteLine("run left: " + running + "; axis 0: run " + level.anime.GetBool("run"));
 
         CrossPlatformInputManager.SetButtonDown("Jump");
         level.Frames(1);
         string jumping = "velocity " + Show(level.body.velocity) + ", jump " + level.anime.GetBool("jump");
         CrossPlatformInputManager.SetButtonUp("Jump");
         level.Frames(1);
-        Print(7, "jump: " + jumping + "; button up: jump " + level.anime.GetBool("jump"));
+        Console.WriteLine("jump: " + jumping + "; button up: jump " + level.anime.GetBool("jump"));
         level.body.velocity = new Vector2(0f, 0f);
 
         level.Frames(50);
@@ -44,22 +44,22 @@ public static class Program
         string throwing = "throwkunai " + level.anime.GetBool("throwkunai");
         level.player.shooting();
         GameObject kunai = Object.made[Object.made.Count - 1];
-        Print(8, "kunai: " + throwing + ", " + kunai.name + " at " + Show(kunai.transform.position) + " flying " + Show(kunai.GetComponent<Rigidbody2D>().velocity) + ", removed after " + Object.destroyed[kunai] + " s");
+        Console.WriteLine("kunai: " + throwing + ", " + kunai.name + " at " + Show(kunai.transform.position) + " flying " + Show(kunai.GetComponent<Rigidbody2D>().velocity) + ", removed after " + Object.destroyed[kunai] + " s");
 
         level.Frames(50);
         level.Press("Fire2");
         string casting = "lightning " + level.anime.GetBool("lightning") + ", scale x " + level.hero.transform.localScale.x;
         level.player.lightning();
         GameObject light = Object.made[Object.made.Count - 1];
-        Print(9, "lightning: " + casting + ", " + light.name + " at " + Show(light.transform.position) + ", removed after " + Object.destroyed[light] + " s");
+        Console.WriteLine("lightning: " + casting + ", " + light.name + " at " + Show(light.transform.position) + ", removed after " + Object.destroyed[light] + " s");
 
-        Print(10, "HUD: " + Hud(level));
+        Console.WriteLine("HUD: " + Hud(level));
 
         GameObject coin = level.Touch("goldcoin");
         level.Touch("dragon");
         level.Touch("maskdragon");
         level.Frames(1);
-        Print(11, "pickups: " + Hud(level) + ", coin removed " + Object.destroyed.ContainsKey(coin) + ", last sound " + AudioSource.played[AudioSource.played.Count - 1].name);
+        Console.WriteLine("pickups: " + Hud(level) + ", coin removed " + Object.destroyed.ContainsKey(coin) + ", last sound " + AudioSource.played[AudioSource.played.Count - 1].name);
 
         level.Touch("gate");
         string warned = "warning shown " + level.player.warningImage.enabled;
@@ -71,14 +71,14 @@ public static class Program
         }
         level.Frames(1);
         level.Touch("gate");
-        Print(12, "gate: " + warned + "; with " + Hud(level) + " gate open " + level.gate.GetComponent<Animator>().GetBool("gate") + ", scene " + SceneManager.loadedScene);
+        Console.WriteLine("gate: " + warned + "; with " + Hud(level) + " gate open " + level.gate.GetComponent<Animator>().GetBool("gate") + ", scene " + SceneManager.loadedScene);
 
         level.Touch("fire");
         level.Frames(1);
         string hurt = "fire: health " + level.player.im.fillAmount;
         level.Touch("bomb");
         level.Frames(1);
-        Print(13, "damage: " + hurt + "; bomb: health " + level.player.im.fillAmount + ", explosion removed after " + Object.destroyed[Object.made[Object.made.Count - 1]] + " s");
+        Console.WriteLine("damage: " + hurt + "; bomb: health " + level.player.im.fillAmount + ", explosion removed after " + Object.destroyed[Object.made[Object.made.Count - 1]] + " s");
 
         level.Frames(155);
         string dying = "dead " + level.anime.GetBool("dead") + ", velocity " + Show(level.body.velocity) + ", sprite at 3 s " + level.hero.GetComponent<SpriteRenderer>().enabled;
@@ -86,7 +86,7 @@ public static class Program
         dying += "; at 5 s: " + Hud(level) + ", at " + Show(level.hero.transform.position);
         level.Touch("beast");
         level.Frames(501);
-        Print(14, "death: " + dying + "; beast: game over " + level.player.gameover.enabled + ", scene after 10 s " + SceneManager.loadedScene);
+        Console.WriteLine("death: " + dying + "; beast: game over " + level.player.gameover.enabled + ", scene after 10 s " + SceneManager.loadedScene);
 
         string[] zones = { "point_zombi", "point_zombi_2", "point1_zombi", "point1_zombi_2", "p_z_egypt", "p_z_egypt_2", "ariabeast", "room", "room2", "nest" };
         GameObject[] entered = Array.ConvertAll(zones, level.Touch);
@@ -95,10 +95,10 @@ public static class Program
         {
             Scene.Exit(level.hero, zone);
         }
-        Print(15, "zones entered: " + flags + "; left: " + Flags());
+        Console.WriteLine("zones entered: " + flags + "; left: " + Flags());
 
         GameObject ads = level.Touch("ads");
-        Print(16, "ads: interstitials shown " + AdNetwork.last.interstitialsShown + ", pickup removed " + Object.destroyed.ContainsKey(ads));
+        Console.WriteLine("ads: interstitials shown " + AdNetwork.last.interstitialsShown + ", pickup removed " + Object.destroyed.ContainsKey(ads));
 
         Scene.Enter(level.zombi_2.gameObject, Scene.Make("light", "light"));
         level.Touch("point_zombi");
@@ -108,20 +108,20 @@ public static class Program
         {
             level.Hit(level.zombi.gameObject, "kunai");
         }
-        Print(17, chasing + "; asleep zombi_2 hit by light: bar " + level.zombi_2.green.fillAmount + "; 6 kunai: zombi bar " + level.zombi.green.fillAmount + ", dead " + level.zombi.GetComponent<Animator>().GetBool("dead") + ", removed after " + Object.destroyed[level.zombi.gameObject] + " s");
+        Console.WriteLine(chasing + "; asleep zombi_2 hit by light: bar " + level.zombi_2.green.fillAmount + "; 6 kunai: zombi bar " + level.zombi.green.fillAmount + ", dead " + level.zombi.GetComponent<Animator>().GetBool("dead") + ", removed after " + Object.destroyed[level.zombi.gameObject] + " s");
 
         level.Hit(level.zombi2.gameObject, "kunai");
         string asleep = "asleep zombi2 hit: bar " + level.zombi2.green.fillAmount;
         level.Touch("point1_zombi");
         level.Hit(level.zombi2.gameObject, "kunai");
-        Print(18, asleep + "; awake: bar " + level.zombi2.green.fillAmount + ", walk " + level.zombi2.GetComponent<Animator>().GetBool("walk"));
+        Console.WriteLine(asleep + "; awake: bar " + level.zombi2.green.fillAmount + ", walk " + level.zombi2.GetComponent<Animator>().GetBool("walk"));
 
         level.Touch("p_z_egypt");
         level.Frames(1);
         Animator egypt = level.zombi_egypt.GetComponent<Animator>();
         string attacking = "zombi_egypt at " + Show(level.zombi_egypt.transform.position) + " attack1 " + egypt.GetBool("attack1") + " attack2 " + egypt.GetBool("attack2");
         level.Frames(300);
-        Print(19, attacking + "; beside the hero at " + Show(level.zombi_egypt.transform.position) + ": attack2 " + egypt.GetBool("attack2"));
+        Console.WriteLine(attacking + "; beside the hero at " + Show(level.zombi_egypt.transform.position) + ": attack2 " + egypt.GetBool("attack2"));
     }
 
     private static string Flags()
@@ -139,10 +139,5 @@ public static class Program
     private static string Show(Vector3 v)
     {
         return "(" + v.x + ", " + v.y + ")";
-    }
-
-    private static void Print(int job, string line)
-    {
-        Console.WriteLine(job + ". " + line);
     }
 }
